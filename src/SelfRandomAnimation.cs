@@ -1,0 +1,25 @@
+using UnityEngine;
+using SmoothMoves;
+
+public class SelfRandomAnimation : MonoBehaviour {
+	
+	[SerializeField]
+	private BoneAnimation myAnimation;
+
+	// Use this for initialization
+	void Start () {
+		
+	}
+	
+	public void SetShelf(){
+		// The int Random.Range excludes 3, so this plays bookshelve1 or bookshelve2.
+		string easy = "bookshelve" + Random.Range(1, 3).ToString();
+		print("selecting shelf type: " + easy.ToString());
+		myAnimation.Play(easy);
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		
+	}
+}
