@@ -177,6 +177,10 @@ public class BallControl : TextureFunctionMonoBehaviour {
                     movement.Normalize();
                 }
             }
+            // With tilt off, the on-screen buttons steer.
+            if(TheGame.instance.tilt == false) {
+                movement = SetPlayerDirection(Vector3.zero, movementDirection);
+            }
 
             // Only x is driven by input. y keeps gravity and jump velocity.
             rigidbody.velocity = new Vector3(movement.x * force, rigidbody.velocity.y, rigidbody.velocity.z);

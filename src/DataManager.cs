@@ -127,6 +127,8 @@ public class DataManager : MonoBehaviour
 	void InitializePlugins()
 	{
 		Debug.Log("Initializing plugins");
+		InitializeGameCenter();
+		InitializeFlurry();
 	}
 
 
