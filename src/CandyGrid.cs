@@ -53,8 +53,7 @@ public class CandyGrid : MonoBehaviour {
 				// number.
 				string subString = myCandyName.Substring(myCandyName.Length -1,1);
 				child.gameObject.renderer.material.mainTexture = candyTextureReference.GetComponent<Collect>().GetCandyTexture(int.Parse(subString),i);
-				for (int j = 0; j < TheGame.instance.newCandies.Count; j++) {
-					if(key == TheGame.instance.newCandies[j]){
+					if(TheGame.instance.newCandies.Contains(key)){
 						foreach( Transform flash in child ){
 							flash.GetComponent<ParticleSystem>().Play ();	
 						}						
@@ -63,7 +62,6 @@ public class CandyGrid : MonoBehaviour {
 							glow.gameObject.active = false;	
 						}
 					}
-				}
 			}
 			i++;
 		}

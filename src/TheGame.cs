@@ -976,6 +976,8 @@ public class TheGame : MonoBehaviour {
 		PlayerPrefs.SetInt("TiltOn", 0);
 		
 		tiltButton.GetComponent<LabelColorChange>().SetColorGreen();
+		
+		buttonsButton.GetComponent<LabelColorChange>().SetNoColor();
 	}
 	
 	public void SetButtons () {

@@ -3,5 +3,5 @@ using UnityEngine;
 
 public static class NGUITools
 {
-    public static void SetActive(GameObject go, bool state) => go.SetActiveRecursively(state);
+	public static void SetActive(GameObject go, bool state) => go.SetActiveRecursively(state);
 }

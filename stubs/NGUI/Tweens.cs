@@ -3,12 +3,12 @@ using UnityEngine;
 
 public class TweenPosition : MonoBehaviour
 {
-    public Vector3 from, to;
-    public void Play(bool forward) => transform.localPosition = forward ? to : from;
+	public Vector3 from, to;
+	public void Play(bool forward) => transform.localPosition = forward ? to : from;
 }
 
 public class TweenScale : MonoBehaviour
 {
-    public Vector3 from, to;
-    public void Play(bool forward) => transform.localScale = forward ? to : from;
+	public Vector3 from, to;
+	public void Play(bool forward) => transform.localScale = forward ? to : from;
 }

@@ -3,5 +3,5 @@ using UnityEngine;
 
 public class UICamera : MonoBehaviour
 {
-    public bool allowMultiTouch = true;
+	public bool allowMultiTouch = true;
 }

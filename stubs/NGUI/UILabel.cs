@@ -3,6 +3,6 @@ using UnityEngine;
 
 public class UILabel : MonoBehaviour
 {
-    public string text = "";
-    public Color color = new Color(1f, 1f, 1f, 1f);
+	public string text = "";
+	public Color color = new Color(1f, 1f, 1f, 1f);
 }

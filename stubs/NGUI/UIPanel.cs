@@ -3,5 +3,5 @@ using UnityEngine;
 
 public class UIPanel : MonoBehaviour
 {
-    public void Refresh() { }
+	public void Refresh() { }
 }

@@ -3,10 +3,10 @@ using UnityEngine;
 
 public class UISprite : MonoBehaviour
 {
-    public string spriteName;
+	public string spriteName;
 }
 
 public class UISlicedSprite : UISprite
 {
-    public Color color = new Color(1f, 1f, 1f, 1f);
+	public Color color = new Color(1f, 1f, 1f, 1f);
 }

@@ -4,11 +4,11 @@ using UnityEngine;
 
 public static class FacebookBinding
 {
-    public static void init(string appId) => Debug.Log("Facebook: init " + appId);
-    public static bool isSessionValid() => false;
+	public static void init(string appId) => Debug.Log("Facebook: init " + appId);
+	public static bool isSessionValid() => false;
 }
 
 public static class ResultLogger
 {
-    public static void logObject(object result) => Debug.Log("Result: " + result);
+	public static void logObject(object result) => Debug.Log("Result: " + result);
 }

@@ -5,14 +5,14 @@ using UnityEngine;
 
 namespace SmoothMoves
 {
-    [System.Serializable]
-    public class TextureSearchReplace
-    {
-        public Texture replaceTexture;
-    }
+	[System.Serializable]
+	public class TextureSearchReplace
+	{
+		public Texture replaceTexture;
+	}
 
-    public class TextureFunctionMonoBehaviour : MonoBehaviour
-    {
-        public List<TextureSearchReplace> textureSearchReplaceList = new List<TextureSearchReplace>();
-    }
+	public class TextureFunctionMonoBehaviour : MonoBehaviour
+	{
+		public List<TextureSearchReplace> textureSearchReplaceList = new List<TextureSearchReplace>();
+	}
 }
