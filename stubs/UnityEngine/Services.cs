@@ -12,7 +12,6 @@ namespace UnityEngine
 	{
 		public static float timeScale = 1;
 		public static float deltaTime = Engine.FrameTime;
-		public static float time => (float)Engine.time;
 	}
 
 	public static class Input
@@ -74,12 +73,6 @@ namespace UnityEngine
 
 		public static void SetFloat(string key, float value) => Set(key, value.ToString(CultureInfo.InvariantCulture));
 		public static bool HasKey(string key) => values.ContainsKey(key);
-
-		public static void DeleteAll()
-		{
-			values.Clear();
-			if (file != null) File.WriteAllText(file, "");
-		}
 	}
 
 	public static class Debug
