@@ -153,13 +153,12 @@ public static class Scene
 			"TrapDoors Candy StunSpot", "FallingFloor Coin Spring", "Portals Warp Coin" }
 			.Select((s, i) => Prefab(Go("Formation" + i, "Formation", Enumerable.Range(0, 5).Where(x => x != i % 5).Select(x => Go("Wall", V(x * 2 - 4, 0)))
 				.Concat(s.Split(' ').Select((n, k) => Go(n, V(k * 4 - 4, 1.5f))))))).ToArray();
+		BackgroundSpawning.ZoneClass[] Zones(params GameObject[] formations) => Enumerable.Range(0, 6).Select(z => new BackgroundSpawning.ZoneClass
+			{ formations = formations.Select(f => new BackgroundSpawning.FormationClass { formation = f, size = 1 }).ToArray() }).ToArray();
 		var handler = Prefab(Go("FormationHandler", typeof(FormationHandler), typeof(Spawning)));
-		Set(handler, "zoneTextures", zoneTex, "zoneFormations", Enumerable.Range(0, 6).Select(z => new Spawning.ZoneClass
-			{ formations = forms.Select(f => new Spawning.FormationClass { formation = f, size = 1 }).ToArray() }).ToArray());
-		var bgForm = Prefab(Go("BackgroundFormation", "Formation", Go("Bookshelf", V(-4, 0)), Go("WallBreak", V(0, -3)), Go("Windows", V(4, 0))));
+		Set(handler, "zoneTextures", zoneTex, "zoneFormations", Zones(forms));
 		var bgHandler = Prefab(Go("BackgroundFormationHandler", typeof(BackgroundSpawning)));
-		Set(bgHandler, "zoneFormations", Enumerable.Range(0, 6).Select(z => new BackgroundSpawning.ZoneClass
-			{ formations = new[] { new BackgroundSpawning.FormationClass { formation = bgForm, size = 1 } } }).ToArray());
+		Set(bgHandler, "zoneFormations", Zones(Prefab(Go("BackgroundFormation", "Formation", Go("Bookshelf", V(-4, 0)), Go("WallBreak", V(0, -3)), Go("Windows", V(4, 0))))));
 
 		// Effects, backgrounds, the film strip, the screen wipe.
 		foreach (var n in new[] { "DeathParticles", "FlashParticles", "BatParticles", "RoofBreak" }) Go(n, PS);

@@ -4,26 +4,16 @@ using UnityEngine;
 // does for the background. Each child of a formation is fetched from the pool by its name.
 public class Spawning : MonoBehaviour {
 	Transform myTransform;
-	[System.Serializable]
-	public class FormationClass {
-		public GameObject formation;
-		public int size; // How many rows high the formation is
-	}
 	
-	[System.Serializable]
-	public class ZoneClass {
-		public FormationClass[] formations;
-	}
-	
-	// List of each zone's formations
+	// List of each zone's formations, held as the background's are
 	[SerializeField]
-	ZoneClass[] zoneFormations;
+	BackgroundSpawning.ZoneClass[] zoneFormations;
 	
 	// The panel texture of each zone
 	[SerializeField]
 	Texture[] zoneTextures;
 	
-	FormationClass curFormationClass;
+	BackgroundSpawning.FormationClass curFormationClass;
 	
 	float spawnDelay = 4;
 	float originalSpawnDelay;
@@ -36,7 +26,7 @@ public class Spawning : MonoBehaviour {
 	}
 	
 	void Spawn () {
-		ZoneClass zone = zoneFormations[TheGame.instance.curZone];
+		BackgroundSpawning.ZoneClass zone = zoneFormations[TheGame.instance.curZone];
 		// Gets a random formation from the zone list of formations
 		curFormationClass = zone.formations[Random.Range(0, zone.formations.Length)];
 		

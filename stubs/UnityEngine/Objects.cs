@@ -148,9 +148,6 @@ namespace UnityEngine
 			return null;
 		}
 
-		public void SendMessage(string methodName) => gameObject.SendMessage(methodName, null);
-		public void SendMessage(string methodName, object value) => gameObject.SendMessage(methodName, value);
-
 		public Renderer renderer => gameObject.renderer;
 		public Rigidbody rigidbody => gameObject.rigidbody;
 		public Collider collider => gameObject.collider;
@@ -201,8 +198,6 @@ namespace UnityEngine
 			Engine.Message(this, methodName);
 			return null;
 		}
-
-		public void StopAllCoroutines() => Engine.routines.RemoveAll(r => r.owner == this);
 
 		public static void print(object message) => Debug.Log(message);
 	}
