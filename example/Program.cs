@@ -14,6 +14,7 @@ public static class Program
 		for (int i = 0; i + 1 < args.Length; i += 2)
 			if (args[i] == "--prefs") Engine.UsePrefsFile(args[i + 1]);
 			else if (args[i] == "--seed") UnityEngine.Random.seed = int.Parse(args[i + 1]);
+		Engine.Load();
 		string line;
 		while (!Engine.QuitRequested && (line = Console.ReadLine()) != null) Commands.Run(line);
 	}
@@ -35,10 +36,11 @@ public static class Commands
 			{
 				case "wait": Engine.Run(float.Parse(a[1], Inv)); break;
 				case "key": Engine.PressKey(a[1]); Engine.Step(); break;
-				case "axis": Engine.SetAxis(float.Parse(a[1], Inv)); break;
-				case "tilt": Engine.SetAcceleration(new Vector3(0, float.Parse(a[1], Inv), 0)); break;
+				case "axis": Engine.SetAxis(float.Parse(a[1], Inv)); Keyboard(true); break;
+				case "tilt": Engine.SetAcceleration(new Vector3(0, float.Parse(a[1], Inv), 0)); Keyboard(false); break;
 				case "touches": Engine.SetTouchCount(int.Parse(a[1])); break;
 				case "send": Find(a[1]).SendMessage(a[2], a.Length > 3 ? a[3] : null); break;
+				case "hide": NGUITools.SetActive(Find(a[1]), false); break;
 				case "enter": case "stay": case "exit":
 					var ball = TheGame.instance && TheGame.instance.playerBall && TheGame.instance.playerBall.gameObject.active
 						? TheGame.instance.playerBall.gameObject : GameObject.Find("AtomBall") ?? throw new Exception("no active player ball");
@@ -57,6 +59,12 @@ public static class Commands
 		{
 			Console.WriteLine(e is IndexOutOfRangeException || e is FormatException ? "bad arguments: " + line : e.Message);
 		}
+	}
+
+	/// <summary>Puts the player balls on their keyboard path (the editor's setting) or on the accelerometer.</summary>
+	static void Keyboard(bool on)
+	{
+		foreach (var control in Engine.SceneObjects.Select(g => g.GetComponent<BallControl>()).Where(c => c)) control.simulateAccelerometer = on;
 	}
 
 	static GameObject Find(string name) => GameObject.Find(name) ?? throw new Exception("no active object named " + name);

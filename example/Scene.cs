@@ -60,11 +60,12 @@ public static class Scene
 	static List<TextureSearchReplace> Costumes() =>
 		Enumerable.Range(0, 173).Select(i => new TextureSearchReplace { replaceTexture = new Texture("Costume" + i) }).ToList();
 
+	/// <summary>Builds the scene's objects; `Engine.Load()` then wakes them, once saved values are in place.</summary>
 	public static void Build()
 	{
 		Engine.NewScene();
 		Engine.RegisterResource("UI_Droid", Prefab(Go("UI_Droid")));
-		Go("MainCamera", "MainCamera", typeof(Camera), typeof(CameraScript), V(0, 0, -10)).camera.aspect = 9f / 16;
+		Go("MainCamera", "MainCamera", typeof(Camera), typeof(CameraScript), V(0.84107f, 2.1049f, -52.32344f)).camera.aspect = 9f / 16;
 		var game = Go("TheGame", typeof(TheGame)).GetComponent<TheGame>();
 
 		// One source per field of MusicManager, tagged by kind; the intro music plays at start.
@@ -229,6 +230,5 @@ public static class Scene
 			"background1", "BG1", "background2", "BG2", "formationHandlerPrefab", handler, "backgroundFormationHandlerPrefab", bgHandler,
 			"lightIncrease", 1, "lightPoints", 10, "pointGain", 1, "ghostDuration", 5, "slowAmount", 0.5f, "slowDuration", 3,
 			"timeTillZoneChange", 30, "bgZoneTextures", zoneTex);
-		Engine.Load();
 	}
 }

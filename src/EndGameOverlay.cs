@@ -41,6 +41,8 @@ public class EndGameOverlay : MonoBehaviour {
 		orbCountLabel.text = "0";
 		coinCountLabel.text = "0";
 		highestCountLabel.text = PlayerPrefs.GetInt("gamePoints").ToString();
+		furthestCountLabel.text = PlayerPrefs.GetInt("distanceTraveled").ToString() + "M";
+		mostCountLabel.text = PlayerPrefs.GetInt("gameOrbs").ToString();
 		
 		// Totals are read a second later, leaving the labels at zero during that delay.
 		Invoke("RetrieveTotals", 1);
@@ -90,7 +92,7 @@ public class EndGameOverlay : MonoBehaviour {
 	
 	/// <summary>
 	/// Steps shrink as the gap closes, e.g. 2500 climbs by 100 until the gap drops below 1000, then
-	/// by 10, 2 and 1. Overshoot is possible, so the label may end above the total.
+	/// by 10, 2 and 1, never past the total.
 	/// </summary>
 	private void CountUp(){
 		if(this.curTotal - zeroCount >= 1000){
@@ -99,13 +101,11 @@ public class EndGameOverlay : MonoBehaviour {
 			zeroCount += 10;
 		} else if(this.curTotal - zeroCount >= 10){
 			zeroCount += 2;
-		} else {
+		} else if(this.curTotal > zeroCount) {
 			zeroCount++;
 		}
 		curLabel.text = this.zeroCount.ToString() + suffix;
 		
-		// A total of zero or less still shows 1 first, since zeroCount is raised before this
-		// check.
 		if(this.zeroCount >= this.curTotal){
 			MusicManager.instance.StopPointCounter();
 			this.curLabelNum++;

@@ -369,6 +369,7 @@ public class TheGame : MonoBehaviour {
 		
 		CancelInvoke("ChangeZones");
 		CancelInvoke("IterateGameSpeed");
+		CancelInvoke("IncreaseDistance");
 		
 		ClearFormations();
 		
@@ -383,6 +384,8 @@ public class TheGame : MonoBehaviour {
 		SetGameStats();
 		
 		RoofBreak();
+		
+		TrackDistance();
 		
 		ResetBackgrounds();
 	}
@@ -966,8 +969,8 @@ public class TheGame : MonoBehaviour {
 	}
 	
 	private void LoadTiltSettings () {
-		// Tilt is on at every launch. The saved TiltOn preference is not read here.
-		tilt = true;
+		// The stored value is inverted relative to tilt: 0 (or unset) means tilt and 1 means buttons.
+		tilt = PlayerPrefs.GetInt("TiltOn") != 1;
 	}
 	
 	public void SetTilt () {

@@ -122,9 +122,10 @@ public class JobTests1
 	public void Job3_TheFirstPlayShowsTheComicThenTheCameraComesBackAndTheRunStarts()
 	{
 		Session.Start();
+		var camera = Session.Object("MainCamera").transform;
+		var start = camera.position;
 		Session.Type("wait 1", "send TheGame RemoveIntro", "wait 3.5", "send TheGame RunGame", "wait 0.5");
 		// PlayGame has just run: the comic, the camera on it, the intro saved as played.
-		var camera = Session.Object("MainCamera").transform;
 		Assert.True(Active("ComicIntro"));
 		Assert.Equal(1, PlayerPrefs.GetInt("IntroPlayed"));
 		Assert.Equal(new Vector3(0.84107f, 13.53f, -52.32344f), camera.position);
@@ -141,7 +142,7 @@ public class JobTests1
 		Assert.True(Ball.gameObject.active);
 		Session.Type("wait 1");
 		Assert.True(Active("GameHUD"));
-		Assert.Equal(13.53f - 11.4251f, camera.position.y, 3);
+		Assert.Equal(0f, (camera.position - start).magnitude, 3);
 		Assert.Equal(0.1f, Session.Object("Shade").transform.position.y, 3);
 		Assert.True(Active("ComicIntro"));
 		Session.Type("wait 1");
@@ -213,13 +214,11 @@ public class JobTests1
 		var body = Ball.rigidbody;
 		(float, float, bool) Moving() => (body.velocity.x, Ball.localScale.x, control.facingRight);
 
-		control.simulateAccelerometer = true;
 		Session.Type("axis -1", "wait 0.02");
 		Assert.Equal((-5f, 1f, false), Moving());
 		Session.Type("axis 0.5", "wait 0.02");
 		Assert.Equal((2.5f, -1f, true), Moving());
 
-		control.simulateAccelerometer = false;
 		Session.Type("axis 0", "tilt 0.1", "wait 0.02");
 		Assert.Equal((-0.5f, 1f, false), Moving());
 		Session.Type("tilt -0.5", "wait 0.02");

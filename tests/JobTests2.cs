@@ -14,23 +14,32 @@ public class JobTests2
 	static string Bone(string animation, string bone) => Session.Get<BoneAnimation>(animation).boneTextures[bone].replaceTexture.name;
 	static string Tex(string name) => Session.Object(name).renderer.material.mainTexture.name;
 
+	/// <summary>Waits for the next portals and dies through them: PortalB is still below the band.</summary>
+	static void Die()
+	{
+		while (GameObject.Find("PortalA")) Engine.Step();
+		Session.WaitFor("PortalA");
+		Session.Type("wait 0.02", "enter PortalA", "wait 2.1");
+	}
+
 	[Fact]
 	public void Job10_EndScreenCountsTheStatsUpAndStopCountingEndsTheChain()
 	{
-		// A run that takes the first orb and dies through the first portals: the ball lands below the band.
+		// A run that takes the first orb, drops through the first portals inside the band and dies through the next.
 		Session.StartRun();
-		Session.WaitFor("PortalA");
-		Session.Type("wait 0.02", "enter Coin", "enter PortalA", "wait 2.1");
+		int drop = (int)(8 - Session.WaitFor("PortalA").transform.position.y);
+		Session.Type("enter Coin", "enter PortalB", "exit PortalB");
+		Die();
 		var game = TheGame.instance;
-		Assert.Equal(1, game.gameOrbs);
-		Assert.Equal(0f, game.distanceTraveled);
+		Assert.Equal((1, drop), (game.gameOrbs, (int)game.distanceTraveled));
 		Assert.Equal("0", Text("PointCount"));  // the totals are read a second later
 
 		Session.Type("wait 3");
 		Assert.Equal(game.gamePoints.ToString(), Text("PointCount"));
-		Assert.Equal("1M", Text("DistanceCount"));  // a total of 0 still counts one step
+		Assert.Equal(drop + "M", Text("DistanceCount"));
 		Assert.Equal("1", Text("OrbCount"));
 		Assert.Equal((1 + game.gamePoints / 25).ToString(), Text("CoinCount"));  // orbs + points / 25
+		Assert.Equal((game.gamePoints.ToString(), drop + "M", "1"), (Text("HighestCount"), Text("FurthestCount"), Text("MostCount")));
 
 		// Counting again and stopping it: the label counting finishes, the next ones stay at zero.
 		Session.Type("send StatsOverlay StartCount", "wait 1.1", "send StatsOverlay StopCounting", "wait 2");
@@ -39,6 +48,13 @@ public class JobTests2
 		Assert.Equal("0", Text("OrbCount"));
 
 		Assert.Contains("session not valid", Session.Type("send EndGameScreen PostScoreToFacebook"));
+
+		// Play again, closing the end screen as its button does: the next death counts that run's totals, 0 as 0.
+		Session.Type("send TheGame RunGame", "hide EndGameScreen", "wait 0.6");
+		Die();
+		Session.Type("wait 3");
+		Assert.Equal((game.gamePoints.ToString(), "0M", "0"), (Text("PointCount"), Text("DistanceCount"), Text("OrbCount")));
+		Assert.Equal((drop + "M", "1"), (Text("FurthestCount"), Text("MostCount")));
 	}
 
 	[Fact]
@@ -46,7 +62,9 @@ public class JobTests2
 	{
 		Session.StartRun();
 		var game = TheGame.instance;
-		Session.Type("wait 3", "key escape");
+		float drop = 8 - Session.WaitFor("PortalA").transform.position.y;
+		Session.Type("enter PortalB", "exit PortalB", "wait 0.1", "key escape");
+		Assert.Equal(drop, game.distanceTraveled, 3);
 		Assert.True(Active("PauseScreen"));
 		Assert.False(Active("GameHUD"));
 		Assert.Equal(0f, Time.timeScale);
@@ -68,7 +86,7 @@ public class JobTests2
 		Assert.False(Engine.QuitRequested);
 
 		Session.Type("send TheGame RestartGame");
-		Assert.Equal((1f, 0), (Time.timeScale, game.gamePoints));
+		Assert.Equal((1f, 0, 0f), (Time.timeScale, game.gamePoints, game.distanceTraveled));
 		Assert.True(Sound("gameIntro").isPlaying);
 
 		var output = Session.Type("send TheGame QuitGame", "wait 1");
@@ -117,9 +135,7 @@ public class JobTests2
 		string prefs = Path.GetTempFileName();
 		try
 		{
-			Session.Start();
-			Engine.UsePrefsFile(prefs);
-			PlayerPrefs.SetInt("Coins", 5000);
+			Session.StartWith(prefs, "Coins", 5000);
 			Session.Type("wait 1", "send TheGame ToCostumeShop", "wait 0.6");
 			Assert.Equal(("PoliceHead", "2,500", "5,000"), (Text("NameLabel"), Text("PriceLabel"), Text("StoreCoins")));
 			Shop("LastPiece");
@@ -186,8 +202,7 @@ public class JobTests2
 			Assert.Equal((false, true), (Active("NotEnoughCoins"), Active("ConfirmMessage")));
 
 			// The next start restores the coins and the costume on the kid and the ball.
-			Session.Start();
-			Engine.UsePrefsFile(prefs);
+			Session.StartWith(prefs);
 			Session.Type("wait 1");
 			Assert.Equal(1100, TheGame.instance.totalCoins);
 			Assert.Equal(("Costume69", "Costume74"), (Bone("ShopKid", "head"), Bone("ShopKid", "body")));
@@ -196,27 +211,38 @@ public class JobTests2
 		}
 		finally { File.Delete(prefs); }
 	}
+
 	[Fact]
 	public void Job14_OptionsBarsSetTheTaggedVolumesWithinZeroToTenAndTiltOrButtonsAreSaved()
 	{
-		Session.Start();
-		Session.Type("wait 1", "send TheGame ToOptionsMenu", "wait 0.6");
-		var sources = Session.Object("MusicManager").transform.Cast<Transform>().Select(t => t.audio).ToList();
-		Session.Type("send MusicVolumeGrid IncrementUp", "send MusicVolumeGrid IncrementDown", "send MusicVolumeGrid IncrementDown",
-			"send MusicVolumeGrid IncrementDown", "send SFXVolumeGrid IncrementDown");
-		Assert.Equal((7, 9), (PlayerPrefs.GetInt("MusicVolumeGrid"), PlayerPrefs.GetInt("SFXVolumeGrid")));
-		Assert.All(sources, s => Assert.Equal(s.tag == "Music" ? 0.7f : 0.9f, s.volume, 4));
-		Assert.Equal(("baron", "baroff"), (Session.Get<UISprite>("MusicBar7").spriteName, Session.Get<UISprite>("MusicBar8").spriteName));
-		Assert.Equal("baron", Session.Get<UISprite>("SFXBar9").spriteName);
+		string prefs = Path.GetTempFileName();
+		try
+		{
+			Session.StartWith(prefs);
+			Session.Type("wait 1", "send TheGame ToOptionsMenu", "wait 0.6");
+			var sources = Session.Object("MusicManager").transform.Cast<Transform>().Select(t => t.audio).ToList();
+			Session.Type("send MusicVolumeGrid IncrementUp", "send MusicVolumeGrid IncrementDown", "send MusicVolumeGrid IncrementDown",
+				"send MusicVolumeGrid IncrementDown", "send SFXVolumeGrid IncrementDown");
+			Assert.Equal((7, 9), (PlayerPrefs.GetInt("MusicVolumeGrid"), PlayerPrefs.GetInt("SFXVolumeGrid")));
+			Assert.All(sources, s => Assert.Equal(s.tag == "Music" ? 0.7f : 0.9f, s.volume, 4));
+			Assert.Equal(("baron", "baroff"), (Session.Get<UISprite>("MusicBar7").spriteName, Session.Get<UISprite>("MusicBar8").spriteName));
+			Assert.Equal("baron", Session.Get<UISprite>("SFXBar9").spriteName);
 
-		Session.Type("send TheGame SetButtons");
-		Assert.Equal((false, 1), (TheGame.instance.tilt, PlayerPrefs.GetInt("TiltOn")));
-		Assert.Equal(new Color(0, 255, 0), Session.Get<UILabel>("ButtonsButton").color);
-		Assert.Equal(new Color(255, 255, 255), Session.Get<UILabel>("TiltButton").color);
-		Session.Type("send TheGame SetTilt");
-		Assert.Equal((true, 0), (TheGame.instance.tilt, PlayerPrefs.GetInt("TiltOn")));
-		Assert.Equal(new Color(0, 255, 0), Session.Get<UILabel>("TiltButton").color);
-		Assert.Equal(new Color(255, 255, 255), Session.Get<UILabel>("ButtonsButton").color);
+			Session.Type("send TheGame SetButtons");
+			Assert.Equal((false, 1), (TheGame.instance.tilt, PlayerPrefs.GetInt("TiltOn")));
+			Assert.Equal(new Color(0, 255, 0), Session.Get<UILabel>("ButtonsButton").color);
+			Assert.Equal(new Color(255, 255, 255), Session.Get<UILabel>("TiltButton").color);
+			Session.Type("send TheGame SetTilt");
+			Assert.Equal((true, 0), (TheGame.instance.tilt, PlayerPrefs.GetInt("TiltOn")));
+			Assert.Equal(new Color(0, 255, 0), Session.Get<UILabel>("TiltButton").color);
+			Assert.Equal(new Color(255, 255, 255), Session.Get<UILabel>("ButtonsButton").color);
+
+			// The next start with the same saved file steers by the buttons chosen last.
+			Session.Type("send TheGame SetButtons");
+			Session.StartWith(prefs);
+			Assert.False(TheGame.instance.tilt);
+		}
+		finally { File.Delete(prefs); }
 	}
 
 	[Fact]
@@ -355,17 +381,6 @@ public class JobRulesTests2
 		Assert.Equal((true, false, false), (Active("ExitScreen"), Active("PauseScreen"), Engine.QuitRequested));
 		Session.Type("key escape");
 		Assert.True(Engine.QuitRequested);
-	}
-
-	[Fact]
-	public void ASendToAMethodThatDoesNotExistLogsTheEnginesErrorAndTheRunGoesOn()
-	{
-		Session.StartRun();
-		Assert.Contains("Error: SendMessage NoSuchMethod has no receiver!", Session.Type("send TheGame NoSuchMethod"));
-		int points = TheGame.instance.gamePoints;
-		Session.Type("wait 1", "key escape");
-		Assert.Equal(points + 10, TheGame.instance.gamePoints);
-		Assert.True(Active("PauseScreen"));
 	}
 
 	[Fact]

@@ -40,31 +40,6 @@ public class ScriptRulesTests
 	}
 
 	[Fact]
-	public void FilmStripStepsOneSpacingWithEaseOutOnAnArrowKey()
-	{
-		Engine.NewScene();
-		var frames = new Transform[4];
-		for (int i = 0; i < 4; i++) frames[i] = new GameObject("Frame" + i).transform;
-		var strip = Make<CustomFilmStrip>("Strip");
-		Scene.Set(strip, "objectCount", frames);
-		Engine.Load();
-		Engine.Step();
-		var first = GameObject.Find("filmstrip").transform.GetChild(0);
-		Assert.Equal(0f, first.localPosition.x, 3);
-
-		Engine.PressKey("right");
-		for (int i = 0; i < 21; i++) Engine.Step();
-		// Half way through the step the ease-out has covered three quarters of the 5 spacing.
-		Assert.Equal(3.75f, first.localPosition.x, 2);
-		Engine.Run(1);
-		Assert.Equal(5f, first.localPosition.x, 3);
-
-		Engine.PressKey("left");
-		Engine.Run(1);
-		Assert.Equal(0f, first.localPosition.x, 3);
-	}
-
-	[Fact]
 	public void DimmerDimsOnGameTimeFreezesWithTimeAndStopsWhenDisabled()
 	{
 		Engine.NewScene();

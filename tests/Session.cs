@@ -8,11 +8,16 @@ using UnityEngine;
 static class Session
 {
 	/// <summary>A new start of the program: the scene with the given saved values (key, value, ...).</summary>
-	public static void Start(params object[] saved)
+	public static void Start(params object[] saved) => StartWith(null, saved);
+
+	/// <summary>A new start that keeps its saved values in the file, as the example's `--prefs` does.</summary>
+	public static void StartWith(string prefs, params object[] saved)
 	{
 		Scene.Build();
+		Engine.UsePrefsFile(prefs);
 		UnityEngine.Random.seed = 1;
 		for (int i = 0; i < saved.Length; i += 2) PlayerPrefs.SetInt((string)saved[i], (int)saved[i + 1]);
+		Engine.Load();
 	}
 
 	/// <summary>A start with the intro seen, through the title and into a run.</summary>
