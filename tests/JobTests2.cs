@@ -14,14 +14,6 @@ public class JobTests2
 	static string Bone(string animation, string bone) => Session.Get<BoneAnimation>(animation).boneTextures[bone].replaceTexture.name;
 	static string Tex(string name) => Session.Object(name).renderer.material.mainTexture.name;
 
-	/// <summary>Waits for the next portals and dies through them: PortalB is still below the band.</summary>
-	static void Die()
-	{
-		while (GameObject.Find("PortalA")) Engine.Step();
-		Session.WaitFor("PortalA");
-		Session.Type("wait 0.02", "enter PortalA", "wait 2.1");
-	}
-
 	[Fact]
 	public void Job10_EndScreenCountsTheStatsUpAndStopCountingEndsTheChain()
 	{
@@ -29,7 +21,7 @@ public class JobTests2
 		Session.StartRun();
 		int drop = (int)(8 - Session.WaitFor("PortalA").transform.position.y);
 		Session.Type("enter Coin", "enter PortalB", "exit PortalB");
-		Die();
+		Session.Die();
 		var game = TheGame.instance;
 		Assert.Equal((1, drop), (game.gameOrbs, (int)game.distanceTraveled));
 		Assert.Equal("0", Text("PointCount"));  // the totals are read a second later
@@ -51,7 +43,7 @@ public class JobTests2
 
 		// Play again, closing the end screen as its button does: the next death counts that run's totals, 0 as 0.
 		Session.Type("send TheGame RunGame", "hide EndGameScreen", "wait 0.6");
-		Die();
+		Session.Die();
 		Session.Type("wait 3");
 		Assert.Equal((game.gamePoints.ToString(), "0M", "0"), (Text("PointCount"), Text("DistanceCount"), Text("OrbCount")));
 		Assert.Equal((drop + "M", "1"), (Text("FurthestCount"), Text("MostCount")));
@@ -393,8 +385,7 @@ public class JobRulesTests2
 			Session.Type("wait 0.02", "enter Candy", "wait 0.5");
 		}
 		Assert.Equal(new[] { "Candy1_2", "Candy2_1" }, TheGame.instance.newCandies);
-		Session.WaitFor("PortalA");
-		Session.Type("wait 0.02", "enter PortalA", "wait 2.1");
+		Session.Die();
 		var display = Session.Object("CandyDisplay").renderer.material;
 		Assert.Equal("Candy1_2", display.mainTexture.name);
 		Session.Type("wait 1");

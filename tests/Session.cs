@@ -50,6 +50,15 @@ static class Session
 		throw new Exception(name + " did not come up");
 	}
 
+	/// <summary>Waits for the next portals and dies through them, their PortalB still below the band,
+	/// until the end screen comes up.</summary>
+	public static void Die()
+	{
+		for (float t = 0; GameObject.Find("PortalA") && t < 120; t += 0.1f) Engine.Run(0.1f);
+		WaitFor("PortalA");
+		Type("wait 0.02", "enter PortalA", "wait 2.1");
+	}
+
 	/// <summary>The scene's object of that name, active or not.</summary>
 	public static GameObject Object(string name) => Engine.SceneObjects.First(g => g.name == name);
 
