@@ -18,7 +18,7 @@ public class Bat : MonoBehaviour {
 	private void Activate(){
 		if(transform.position.x < 0){
 			moveSpeed = Mathf.Abs(moveSpeed);
-			transform.localScale = new Vector3(-transform.localScale.x, transform.localScale.y, transform.localScale.z);
+			transform.localScale = new Vector3(-Mathf.Abs(transform.localScale.x), transform.localScale.y, transform.localScale.z);
 		}
 		else{
 			moveSpeed = Mathf.Abs(moveSpeed) * -1;

@@ -166,6 +166,7 @@ public class Collect : MonoBehaviour {
 				ObjectPool.instance.PoolObject(gameObject);
 				collect = false;
 				lerpPercent = 0.01f;
+				lerpSpeed = 0.01f;
 			}
 		}
 	}

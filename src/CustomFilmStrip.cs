@@ -115,6 +115,8 @@ public class CustomFilmStrip : MonoBehaviour {
 			// Adding a full length keeps the value positive even when curTime is negative, so the
 			// modulo below does not give negative results.
 			objTime = curTime + objCountLength * objSpacingAbs;
+			curObjRot += Time.deltaTime * objectRotationSpeed;
+			curObjRot = curObjRot % 360;
 			
 			for (int i=0; i< objCountLength; i++) {
 				// Each object sits one spacing after the last, wrapped into the range -L/2 to L/2.
@@ -122,9 +124,7 @@ public class CustomFilmStrip : MonoBehaviour {
 				curObjects[i].transform.localPosition = new Vector3(curPos, curObjects[i].transform.localPosition.y , curObjects[i].transform.localPosition.z);
 				curObjects[i].transform.localRotation = Quaternion.Euler(new Vector3 (0, 0, -filmstripAngle));
 				// localRotation is reset just above, so the spin does not compound. curObjRot
-				// advances once per object each frame and wraps at 360.
-				curObjRot += Time.deltaTime * objectRotationSpeed;
-				curObjRot = curObjRot % 360;
+				// advances once each frame, before this loop, and wraps at 360.
 				curObjects[i].transform.eulerAngles = new Vector3(curObjects[i].transform.eulerAngles.x, curObjects[i].transform.eulerAngles.y + curObjRot, curObjects[i].transform.eulerAngles.z);
 			}
 		} else {
@@ -145,6 +145,8 @@ public class CustomFilmStrip : MonoBehaviour {
 
 			curTime = Mathf.Lerp(curStop, nextStop, filmStripTime);
 			objTime = curTime + objCountLength * objSpacingAbs;
+			curObjRot += Time.deltaTime * objectRotationSpeed;
+			curObjRot = curObjRot % 360;
 			
 			for (int i=0; i< objCountLength; i++) {
 				curPos = (i*objSpacingAbs + objTime) % (objCountLength * objSpacingAbs) - (objCountLength/2) * objSpacingAbs;
@@ -152,8 +154,6 @@ public class CustomFilmStrip : MonoBehaviour {
 				curObjects[i].transform.localRotation = Quaternion.Euler(new Vector3 (0, 0, -filmstripAngle));
 				
 				// Added object spinner, if you don't want spinning, then set spinspeed to 0;
-				curObjRot += Time.deltaTime * objectRotationSpeed;
-				curObjRot = curObjRot % 360;
 				curObjects[i].transform.eulerAngles = new Vector3(curObjects[i].transform.eulerAngles.x, curObjects[i].transform.eulerAngles.y + curObjRot, curObjects[i].transform.eulerAngles.z);
 			}
 			

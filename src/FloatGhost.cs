@@ -10,6 +10,7 @@ public class FloatGhost : MonoBehaviour {
 	
 	private Transform myTransform, originalTransform;
 	private bool isDangerous;
+	private bool isDashing;
 	
 	void Start(){
 		myTransform = transform;
@@ -27,7 +28,7 @@ public class FloatGhost : MonoBehaviour {
 		if(transform.position.x > 0){
 			// A ghost on the right dashes left, and one on the left dashes right.
 			moveSpeed = Mathf.Abs(moveSpeed) * -1;
-			transform.localScale = new Vector3(-transform.localScale.x, transform.localScale.y, transform.localScale.z);
+			transform.localScale = new Vector3(-Mathf.Abs(transform.localScale.x), transform.localScale.y, transform.localScale.z);
 		}
 		else{
 			moveSpeed = Mathf.Abs(moveSpeed);
@@ -41,6 +42,8 @@ public class FloatGhost : MonoBehaviour {
 	
 	void StartMoving(){
 		isDangerous = true;
+		isDashing = true;
+		myAnimation.gameObject.renderer.material.color = new Color(1.0f, 1.0f, 1.0f, 1.0f);
 		myAnimation.Play("floating");
 		MusicManager.instance.PlayFloatyGhost();
 		// moveSpeed is the dash distance over 0.8 s, not a per-step speed. TurnOff runs when the
@@ -51,13 +54,14 @@ public class FloatGhost : MonoBehaviour {
 	void TurnOff(){
 		myAnimation.gameObject.renderer.material.color = new Color(0.5f, 0.5f, 0.5f, 0.5f);
 		isDangerous = false;
+		isDashing = false;
 	}
 	
 	void OnTriggerStay(Collider ball){
 		if(ball.tag == "Ball"){
 			if(isDangerous){
 				ball.gameObject.GetComponent<BallControl>().Stun();
-				// One stun per pass, and leaving the trigger rearms it.
+				// One stun per pass, and leaving the trigger during the dash rearms it.
 				isDangerous = false;
 			}
 		}
@@ -65,7 +69,7 @@ public class FloatGhost : MonoBehaviour {
 	
 	void OnTriggerExit(Collider ball){
 		if(ball.tag == "Ball"){
-			if(!isDangerous){
+			if(!isDangerous && isDashing){
 				isDangerous = true;
 			}
 		}

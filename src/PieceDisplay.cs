@@ -358,7 +358,7 @@ public class PieceDisplay : MonoBehaviour
 		//subtract price from stored coins
 		//completing purchase
 		//reducing currency internal and external
-		if (curPieceInfo.price < TheGame.instance.totalCoins) {
+		if (curPieceInfo.price <= TheGame.instance.totalCoins) {
 			curPieceInfo.state = ItemInfo.State.purchased;
 			confirmationPanel.GetComponent<TweenScale> ().Play (true);
 			priceLabel.text = "Equip";

@@ -30,9 +30,9 @@ public class Teleport : MonoBehaviour {
     }
     void OnTriggerExit(Collider ball)
     {
-        if (ball.tag == "Ball")
+        if (ball.tag == "Ball" && !isActive)
         {
-            // Leaving either portal re-arms both.
+            // Only leaving the disarmed portal, the one the ball arrived in, re-arms the pair.
             isActive = true;
             otherPortal.GetComponent<Teleport>().isActive = true;
         }

@@ -359,17 +359,24 @@ public class TheGame : MonoBehaviour {
 			NGUITools.SetActive(buttonsOverlay, true);
 		}		
 		
+		MusicManager.instance.StopMenuMusic();
 		MusicManager.instance.PlayGameIntro();
 		Invoke("PlayGameMusic", 2.8f);
 		
 		paused = false;
+		inGame = true;
 		
+		// After a death the ball is back in the pool
+		if (!playerBall.gameObject.active) {
+			SpawnMenuBall();
+		}
 		playerBall.position = new Vector3(0,8,0);
 		Debug.Log(playerBall.name);
 		
 		CancelInvoke("ChangeZones");
 		CancelInvoke("IterateGameSpeed");
 		CancelInvoke("IncreaseDistance");
+		CancelInvoke("IncreasePoints");
 		
 		ClearFormations();
 		
@@ -386,6 +393,7 @@ public class TheGame : MonoBehaviour {
 		RoofBreak();
 		
 		TrackDistance();
+		IterateGamePoints();
 		
 		ResetBackgrounds();
 	}
@@ -442,7 +450,7 @@ public class TheGame : MonoBehaviour {
 			"easeType", "easeInOutExpo"
 			));
 		iTween.MoveBy(shade, iTween.Hash(
-			"y", 12.3251f,
+			"y", 12.2251f,
 			"easeType", "easeOutExpo"
 			));
 		
@@ -516,6 +524,7 @@ public class TheGame : MonoBehaviour {
 			CancelInvoke("ChangeZones");
 			CancelInvoke("IncreaseDistance");
 			CancelInvoke("IncreasePoints");
+			CancelInvoke("PlayGameMusic");
 			
 			// The 2-second delay lets the death effects and laugh play before the end screen
 			// appears. Spawning and speed growth keep running until GameOverStuff.

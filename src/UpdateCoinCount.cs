@@ -31,7 +31,7 @@ public class UpdateCoinCount : MonoBehaviour
 			if (coinText.Length < 4) {
 				myLabel.text = coinText;
 			} else {
-				myLabel.text = coinText.Substring (0, coinText.Length - 3) + "," + coinText.Substring (coinText.Length - 3, 3);
+				myLabel.text = TheGame.instance.totalCoins.ToString ("#,0", System.Globalization.CultureInfo.InvariantCulture);
 			}
 		}
 	}

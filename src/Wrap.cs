@@ -8,15 +8,15 @@ public class Wrap : MonoBehaviour {
 	private Transform otherPanel;
 	
 	private Transform myTransform;
-	private Transform originalTransform;
+	private Vector3 originalPosition;
 	
 	void Start () {
 		myTransform = transform;
-		originalTransform = myTransform;
+		originalPosition = myTransform.position;
 	}
 	
 	public void Reset(){
-		transform.position = originalTransform.position;
+		transform.position = originalPosition;
 		renderer.material = backgrounds[TheGame.instance.curZone];
 		foreach(Transform child in myTransform){
 			child.gameObject.SetActiveRecursively(false);

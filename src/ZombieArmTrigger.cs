@@ -24,10 +24,11 @@ public class ZombieArmTrigger : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Runs 0.1 s after enabling. It resets the clip and the one-shot flag only while in game.
+	/// Runs 0.1 s after enabling. It resets the clip and the one-shot flag only while in game and the
+	/// arm has not risen yet.
 	/// </summary>
 	void SetToOff(){
-		if(TheGame.instance.inGame){
+		if(TheGame.instance.inGame && !fired){
 			myAnimation.Play("dirt");
 			fired = false;
 		}
@@ -70,7 +71,7 @@ public class ZombieArmTrigger : MonoBehaviour {
 	}
 	
 	void OnTriggerEnter(Collider playerBall){
-		// fired allows one rise per activation and is cleared again in OnDisable or SetToOff.
+		// fired allows one rise per activation and is cleared again in OnDisable.
 		if(!fired){
 			if(playerBall.tag == "Ball"){
 				foreach(Transform child in transform){

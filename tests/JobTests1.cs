@@ -143,7 +143,7 @@ public class JobTests1
 		Session.Type("wait 1");
 		Assert.True(Active("GameHUD"));
 		Assert.Equal(0f, (camera.position - start).magnitude, 3);
-		Assert.Equal(0.1f, Session.Object("Shade").transform.position.y, 3);
+		Assert.Equal(0f, Session.Object("Shade").transform.position.y, 3);
 		Assert.True(Active("ComicIntro"));
 		Session.Type("wait 1");
 		Assert.False(Active("ComicIntro"));
@@ -157,6 +157,7 @@ public class JobTests1
 		Assert.Same(Session.Object("AtomBall").transform, Ball);
 		Assert.Equal((new Vector3(0, 8, 0), null), (Ball.position, Ball.parent));
 		Assert.All(Engine.SceneObjects.Where(g => g.name == "HitBox" || g.name == "WarpFloor"), g => Assert.False(g.active));
+		Assert.Equal(0.5f, Session.Object("BG1").transform.position.y, 3);  // back where it started, whatever the menu moved, 5 frames up
 
 		int points = Game.gamePoints;
 		Session.Type("wait 1");
@@ -179,7 +180,7 @@ public class JobTests1
 		Until(() => (portalB = GameObject.Find("PortalB")?.transform) && portalB.position.y > -10);
 		float drop = 8 - portalB.position.y;
 		Assert.Equal(0f, Game.distanceTraveled);
-		Session.Type("enter PortalA", "exit PortalA", "wait 0.1");
+		Session.Type("enter PortalA", "exit PortalA", "exit PortalB", "wait 0.1");
 		Assert.Equal(drop, Game.distanceTraveled, 3);
 
 		Until(() => wall.position.y > 12);
@@ -332,6 +333,24 @@ public class JobTests1
 			Assert.Contains(false, shown);
 			Assert.True(shown.Last(), name);
 		}
+
+		// A float ghost whose dash is over stays harmless when the ball passes through it.
+		Session.StartRun();
+		Until(() => Dangerous<FloatGhost>("FloatGhost"));
+		Until(() => !Dangerous<FloatGhost>("FloatGhost"));
+		Session.Type("stay FloatGhost", "exit FloatGhost");
+		Assert.False(Dangerous<FloatGhost>("FloatGhost"));
+
+		// Each bat on the left turns to fly right, a pooled one on its next pass too.
+		var bats = new System.Collections.Generic.HashSet<GameObject>();
+		for (bool again = false; !again; )
+		{
+			var bat = Session.WaitFor("Bat");
+			Session.Type("wait 0.02", "enter BatTrigger");
+			Assert.True(bat.transform.localScale.x < 0);
+			again = !bats.Add(bat);
+			Until(() => !bat.active);
+		}
 	}
 
 	[Fact]
@@ -348,7 +367,9 @@ public class JobTests1
 		Assert.True(Playing("teleportSound"));
 		Session.Type("enter PortalB");  // disarmed: the ball stays
 		Assert.Equal(portalB.position.x + 1, Ball.position.x);
-		Session.Type("exit PortalA", "enter PortalB");
+		Session.Type("exit PortalA", "enter PortalB");  // still inside it: leaving the other portal does not re-arm it
+		Assert.Equal(portalB.position.x + 1, Ball.position.x);
+		Session.Type("exit PortalB", "enter PortalB");
 		var portalA = GameObject.Find("PortalA").transform;
 		Assert.Equal(new Vector3(portalA.position.x - 1, portalA.position.y, 0), Ball.position);
 		Assert.Equal(-3f, body.velocity.x);
@@ -384,7 +405,7 @@ public class JobTests1
 		Session.StartRun("Coins", 100, "gamePoints", 5, "Candy1_1", 1, "Candy1_2", 1, "Candy1_3", 1, "Candy1_4", 1);
 		Until(() => GameObject.Find("PortalA"));
 		float drop = 8 - GameObject.Find("PortalA").transform.position.y;
-		Session.Type("enter PortalB", "exit PortalB");  // down to PortalA, inside the band
+		Session.Type("enter PortalB", "exit PortalB", "exit PortalA");  // down to PortalA, inside the band
 		Pick("Coin");
 		Assert.True(Ball.gameObject.active);
 		Assert.Equal(drop, Game.distanceTraveled, 3);

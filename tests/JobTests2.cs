@@ -20,7 +20,7 @@ public class JobTests2
 		// A run that takes the first orb, drops through the first portals inside the band and dies through the next.
 		Session.StartRun();
 		int drop = (int)(8 - Session.WaitFor("PortalA").transform.position.y);
-		Session.Type("enter Coin", "enter PortalB", "exit PortalB");
+		Session.Type("enter Coin", "enter PortalB", "exit PortalB", "exit PortalA");
 		Session.Die();
 		var game = TheGame.instance;
 		Assert.Equal((1, drop), (game.gameOrbs, (int)game.distanceTraveled));
@@ -47,6 +47,14 @@ public class JobTests2
 		Session.Type("wait 3");
 		Assert.Equal((game.gamePoints.ToString(), "0M", "0"), (Text("PointCount"), Text("DistanceCount"), Text("OrbCount")));
 		Assert.Equal((drop + "M", "1"), (Text("FurthestCount"), Text("MostCount")));
+
+		// Restarting from the end screen runs again with the ball, the points and the game music, and the next death ends it.
+		Session.Type("send TheGame RestartGame", "hide EndGameScreen", "wait 1");
+		Assert.True(game.inGame && game.playerBall.gameObject.active);
+		Assert.Equal((10, 0f), (game.gamePoints, game.distanceTraveled));
+		Assert.False(Sound("menuMusic").isPlaying);
+		Session.Die();
+		Assert.True(Active("EndGameScreen") && !game.inGame);
 	}
 
 	[Fact]
@@ -55,7 +63,7 @@ public class JobTests2
 		Session.StartRun();
 		var game = TheGame.instance;
 		float drop = 8 - Session.WaitFor("PortalA").transform.position.y;
-		Session.Type("enter PortalB", "exit PortalB", "wait 0.1", "key escape");
+		Session.Type("enter PortalB", "exit PortalB", "exit PortalA", "wait 0.1", "key escape");
 		Assert.Equal(drop, game.distanceTraveled, 3);
 		Assert.True(Active("PauseScreen"));
 		Assert.False(Active("GameHUD"));
@@ -324,7 +332,7 @@ public class JobRulesTests2
 	static bool Active(string name) => Session.Object(name).active;
 
 	[Fact]
-	public void CheckFundsBuysOnlyWhenThePriceIsBelowTheTotal()
+	public void CheckFundsBuysOnlyWhenThePriceIsWithinTheTotal()
 	{
 		Session.Start("Coins", 3500);
 		Session.Type("wait 1", "send TheGame ToCostumeShop", "wait 0.6",
@@ -332,9 +340,14 @@ public class JobRulesTests2
 		Assert.Equal((2500, 1), (TheGame.instance.totalCoins, PlayerPrefs.GetInt("PoliceTorso")));
 		Assert.False(Active("NotEnoughCoins"));
 
+		// A price of exactly the total buys it.
 		Session.Type("send PieceManager HeadPieces", "send PieceManager PurchaseButtonAction", "send PieceManager CheckFunds");
-		Assert.Equal((2500, false), (TheGame.instance.totalCoins, PlayerPrefs.HasKey("PoliceHead")));
-		Assert.Equal(ItemInfo.State.unpurchased, Session.Get<ItemInfo>("PoliceHead").state);
+		Assert.Equal((0, 1), (TheGame.instance.totalCoins, PlayerPrefs.GetInt("PoliceHead")));
+		Assert.False(Active("NotEnoughCoins"));
+
+		Session.Type("send PieceManager LegPieces", "send PieceManager PurchaseButtonAction", "send PieceManager CheckFunds");
+		Assert.Equal((0, false), (TheGame.instance.totalCoins, PlayerPrefs.HasKey("PoliceLegs")));
+		Assert.Equal(ItemInfo.State.unpurchased, Session.Get<ItemInfo>("PoliceLegs").state);
 		Assert.Equal((true, false), (Active("NotEnoughCoins"), Active("ConfirmMessage")));
 	}
 
