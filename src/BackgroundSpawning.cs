@@ -25,7 +25,7 @@ public class BackgroundSpawning : MonoBehaviour {
 	// The formation can have any number of child objects.  A pool is generated based on the name of each child.
 	GameObject nextFormation;
 	FormationClass curFormationClass;
-	Transform tempTransform;
+	Transform pooledTransform;
 	
     float spawnDelay = 4;
     float originalSpawnDelay;
@@ -62,24 +62,24 @@ public class BackgroundSpawning : MonoBehaviour {
 	    if (sourceObject.tag != formationTag) {
 		
 			// Grab a poolable from the list of formation objects
-			Transform tempTrans = sourceObject.transform;
+			Transform sourceTransform = sourceObject.transform;
 			// The pool is looked up by the source child's name, so each child name must match a
 			// pooled type.
-			tempTransform = ObjectPool.instance.GetObjectForType(sourceObject.name).transform;
+			pooledTransform = ObjectPool.instance.GetObjectForType(sourceObject.name).transform;
 			
-			tempTransform.parent = myTransform;
-			tempTransform.position = tempTrans.position;
+			pooledTransform.parent = myTransform;
+			pooledTransform.position = sourceTransform.position;
 	        // This keeps the child's layout from the formation, shifted by positionToSpawn.
-	        tempTransform.position += positionToSpawn;
+	        pooledTransform.position += positionToSpawn;
 	        // Force the dimension locked        
-	        tempTransform.localScale = new Vector3(tempTrans.localScale.x, tempTrans.localScale.y, 0.1f);
+	        pooledTransform.localScale = new Vector3(sourceTransform.localScale.x, sourceTransform.localScale.y, 0.1f);
 			
-			if (tempTransform.tag == "Bookshelf") {
-				tempTransform.GetComponent<RandomAnimation>().SetRandomAnimation("bookshelve", 3);
-			} else if (tempTransform.tag == "WallBreak") {
-				tempTransform.GetComponent<RandomAnimation>().SetRandomAnimation("breakout", 3);				
-			} else if (tempTransform.tag == "Windows") {
-				tempTransform.GetComponent<RandomAnimation>().SetRandomAnimation("window", 3);				
+			if (pooledTransform.tag == "Bookshelf") {
+				pooledTransform.GetComponent<RandomAnimation>().SetRandomAnimation("bookshelve", 3);
+			} else if (pooledTransform.tag == "WallBreak") {
+				pooledTransform.GetComponent<RandomAnimation>().SetRandomAnimation("breakout", 3);				
+			} else if (pooledTransform.tag == "Windows") {
+				pooledTransform.GetComponent<RandomAnimation>().SetRandomAnimation("window", 3);				
 			}
 
 	    }

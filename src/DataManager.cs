@@ -157,11 +157,11 @@ public class DataManager : MonoBehaviour
 	}
 
 
-	void ReportAchievementFinished(string stuff)
+	void ReportAchievementFinished(string achievementId)
 	{
 		Debug.Log("REPORT ACHIEVEMENT FINISHED");
-		Debug.Log(stuff);
-		completedAchievements.Add(stuff);		
+		Debug.Log(achievementId);
+		completedAchievements.Add(achievementId);		
 	}
 
 

@@ -22,7 +22,7 @@ public class EndGameOverlay : MonoBehaviour {
 	private int highestCount = 0;
 	private int furthestCount = 0;
 	private int mostCount = 0;
-	private int coinCoint = 0;
+	private int coinCount = 0;
 	private bool counting = false;
 	private string suffix = string.Empty;
 	private int zeroCount = 0;
@@ -52,7 +52,7 @@ public class EndGameOverlay : MonoBehaviour {
 		this.pointCount = TheGame.instance.gamePoints;
 		this.distanceCount = (int)TheGame.instance.distanceTraveled;
 		this.orbCount = TheGame.instance.gameOrbs;
-		this.coinCoint = TheGame.instance.gameCoins;
+		this.coinCount = TheGame.instance.gameCoins;
 		
 		
 		NextTotal(this.curLabelNum);
@@ -61,8 +61,8 @@ public class EndGameOverlay : MonoBehaviour {
 	/// <summary>
 	/// Order is points, distance, orbs, coins. Any other number ends the sequence.
 	/// </summary>
-	private void NextTotal(int num){
-		switch(num){
+	private void NextTotal(int labelNum){
+		switch(labelNum){
 			case 1:
 				suffix = string.Empty;
 				DisplayTotal(pointCountLabel, this.pointCount);
@@ -77,7 +77,7 @@ public class EndGameOverlay : MonoBehaviour {
 			break;
 			case 4:
 				suffix 	= string.Empty;
-				DisplayTotal(coinCountLabel, this.coinCoint);
+				DisplayTotal(coinCountLabel, this.coinCount);
 			break;
 		}
 	}

@@ -13,9 +13,9 @@ public class SelfRandomAnimation : MonoBehaviour {
 	
 	public void SetShelf(){
 		// The int Random.Range excludes 3, so this plays bookshelve1 or bookshelve2.
-		string easy = "bookshelve" + Random.Range(1, 3).ToString();
-		print("selecting shelf type: " + easy.ToString());
-		myAnimation.Play(easy);
+		string shelfName = "bookshelve" + Random.Range(1, 3).ToString();
+		print("selecting shelf type: " + shelfName.ToString());
+		myAnimation.Play(shelfName);
 	}
 	
 	// Update is called once per frame

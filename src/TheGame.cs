@@ -801,8 +801,8 @@ public class TheGame : MonoBehaviour {
 		InvokeRepeating ("IncreaseDistance", 0f, 0.10f);
 	}
 	
-	public void SaveLastY (bool yes) {
-		if (yes) {
+	public void SaveLastY (bool save) {
+		if (save) {
 			setPrevY = true;
 		}
 		else {

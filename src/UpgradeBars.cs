@@ -67,12 +67,12 @@ public class UpgradeBars : MonoBehaviour
 	public void RefreshBars()
 	{
 		Debug.Log(this.upgradeValue);
-		int num = 0;
-		foreach (Transform transform in base.gameObject.transform)
+		int barIndex = 0;
+		foreach (Transform bar in base.gameObject.transform)
 		{
 			// Children light in transform order, so a value of 3 turns on bars 0-2.
-			transform.GetComponent<UISprite>().spriteName = ((num >= this.upgradeValue) ? "baroff" : "baron");
-			num++;
+			bar.GetComponent<UISprite>().spriteName = ((barIndex >= this.upgradeValue) ? "baroff" : "baron");
+			barIndex++;
 		}
 		this.SetUpgradeValue();
 		// Keyed by object name, the same key SetVolumes reads.

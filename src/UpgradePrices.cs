@@ -32,9 +32,9 @@ public class UpgradePrices : MonoBehaviour
 	{
 		// Every child of upgradeBars needs an UpgradeBars component; each refresh also saves its
 		// value.
-		foreach (Transform transform in this.upgradeBars.transform)
+		foreach (Transform bar in this.upgradeBars.transform)
 		{
-			transform.GetComponent<UpgradeBars>().RefreshBars();
+			bar.GetComponent<UpgradeBars>().RefreshBars();
 		}
 	}
 
