@@ -88,7 +88,7 @@ public class BallControl : TextureFunctionMonoBehaviour {
             // The object is pooled before the light is reset and GameOver is called. Any of these
             // that depend on the object still being active need this order.
             ObjectPool.instance.PoolObject(gameObject);
-            GetComponent<BallControl>().ResetLightSize();
+            ResetLightSize();
             TheGame.instance.GameOver();
         }
     }

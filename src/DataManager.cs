@@ -41,7 +41,7 @@ public class DataManager : MonoBehaviour
 
 	void GetUIReferences()
 	{
-		GameObject droidUI = (GameObject)Instantiate(Resources.Load("UI_Droid"), Vector3.zero, Quaternion.identity);
+		Instantiate(Resources.Load("UI_Droid"), Vector3.zero, Quaternion.identity);
 	}	
 
 
@@ -204,9 +204,9 @@ public class DataManager : MonoBehaviour
 	{
 		Debug.Log("submitting scores");
 		// Each value goes to its own leaderboard id, widened to long.
-		GameCenterBinding.reportScore ((long)score, "TT_Score");
-		GameCenterBinding.reportScore ((long)distance, "TT_Distance");
-		GameCenterBinding.reportScore ((long)orbs, "TT_Orbs");
+		GameCenterBinding.reportScore (score, "TT_Score");
+		GameCenterBinding.reportScore (distance, "TT_Distance");
+		GameCenterBinding.reportScore (orbs, "TT_Orbs");
 	}
 
 
@@ -254,8 +254,6 @@ public class DataManager : MonoBehaviour
 	{		
 		Debug.Log("sending stuff to frurry crips");
 		MusicManager.instance.StopMenuMusic();
-		Dictionary<string, string> test = new Dictionary<string, string>();
-		test.Add("dictkey", "dictvalue");
 	}
 
 

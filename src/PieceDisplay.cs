@@ -619,8 +619,7 @@ public class PieceDisplay : MonoBehaviour
 			int savedState = PlayerPrefs.GetInt (lights [i]);
 
 			Transform lightPiece = ObjectPool.instance.GetObjectForType (lights [i]).transform;
-			ItemInfo temp = lightPiece.GetComponent<ItemInfo> ();
-			temp.SetState (savedState);
+			lightPiece.GetComponent<ItemInfo> ().SetState (savedState);
 			ObjectPool.instance.PoolObject (lightPiece.gameObject);
 		}
 

@@ -14,7 +14,7 @@ public class SelfRandomAnimation : MonoBehaviour {
 	public void SetShelf(){
 		// The int Random.Range excludes 3, so this plays bookshelve1 or bookshelve2.
 		string shelfName = "bookshelve" + Random.Range(1, 3).ToString();
-		print("selecting shelf type: " + shelfName.ToString());
+		print("selecting shelf type: " + shelfName);
 		myAnimation.Play(shelfName);
 	}
 	

@@ -254,9 +254,8 @@ public class TheGame : MonoBehaviour {
 	
 	// Actually starts the game
 	public void PlayGame () {
-		int tempInt = PlayerPrefs.GetInt("IntroPlayed");
 		//if the intro has already been played
-		if (tempInt != 0) {
+		if (PlayerPrefs.GetInt("IntroPlayed") != 0) {
 			NGUITools.SetActive(gameHUD, true);
 			gameHUD.GetComponent<TweenPosition>().Play (false);
 			backgroundFormationHandler.GetComponent<BackgroundSpawning>().PoolChildren();	
@@ -956,10 +955,8 @@ public class TheGame : MonoBehaviour {
 		
 		// The HUD is shown only once the intro has been played. Otherwise the coroutine ends
 		// without waiting.
-		int tempInt = PlayerPrefs.GetInt("IntroPlayed");
-		
 		//game HUD
-		if (tempInt != 0) {
+		if (PlayerPrefs.GetInt("IntroPlayed") != 0) {
 			yield return new WaitForSeconds(0.5f);
 
 			NGUITools.SetActive(gameHUD, true);

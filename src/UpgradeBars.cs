@@ -38,10 +38,10 @@ public class UpgradeBars : MonoBehaviour
 		{
 		case "MusicVolumeGrid":
 			// Value 0..10 maps to volume 0..1, so 7 gives 0.7.
-			MusicManager.instance.SetMusicVolume((float)this.upgradeValue / 10f);
+			MusicManager.instance.SetMusicVolume(this.upgradeValue / 10f);
 			break;
 		case "SFXVolumeGrid":
-			MusicManager.instance.SetSFXVolume((float)this.upgradeValue / 10f);
+			MusicManager.instance.SetSFXVolume(this.upgradeValue / 10f);
 			break;
 		}
 	}
