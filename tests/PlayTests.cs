@@ -4,10 +4,10 @@ using Prime31;
 using SmoothMoves;
 using UnityEngine;
 using Xunit;
-using static Scene1;
+using static PlayScene;
 
 /// <summary>What this file's tests read and wait for in the example's scene.</summary>
-file static class Scene1
+file static class PlayScene
 {
 	public static TheGame Game => TheGame.instance;
 	public static Transform Ball => TheGame.instance.playerBall;
@@ -47,11 +47,11 @@ file static class Scene1
 	}
 }
 
-/// <summary>Jobs 1 to 9 of the start, each played through the example's scene and typed commands.</summary>
-public class JobTests1
+/// <summary>The start and the run, each played through the example's scene and typed commands.</summary>
+public class PlayTests
 {
 	[Fact]
-	public void Job1_StartLoadsTheSavedProgressStartsThePluginsFillsThePoolsAndDressesKidAndBall()
+	public void StartLoadsTheSavedProgressStartsThePluginsFillsThePoolsAndDressesKidAndBall()
 	{
 		Session.Start("Coins", 1234, "Candy2_3", 1, "gameOrbs", 7, "gamePoints", 500, "distanceTraveled", 40,
 			"head", 3, "torso", 3, "legs", 3, "NinjaHead", 1, "RobotHead", 1);
@@ -93,7 +93,7 @@ public class JobTests1
 	}
 
 	[Fact]
-	public void Job2_TheTitleWaitsForTheIntroMusicThenBringsTheBatsTheMenuMusicAndTheSavedVolumes()
+	public void TheTitleWaitsForTheIntroMusicThenBringsTheBatsTheMenuMusicAndTheSavedVolumes()
 	{
 		Session.Start("MusicVolumeGrid", 4, "SFXVolumeGrid", 6);
 		Session.Type("wait 1", "send TheGame RemoveIntro", "wait 1.8");
@@ -119,7 +119,7 @@ public class JobTests1
 	}
 
 	[Fact]
-	public void Job3_TheFirstPlayShowsTheComicThenTheCameraComesBackAndTheRunStarts()
+	public void TheFirstPlayShowsTheComicThenTheCameraComesBackAndTheRunStarts()
 	{
 		Session.Start();
 		var camera = Session.Object("MainCamera").transform;
@@ -150,7 +150,7 @@ public class JobTests1
 	}
 
 	[Fact]
-	public void Job4_ARunScoresMeasuresTheFallSpeedsUpChangesZoneAndMovesFormationsAndBackgrounds()
+	public void ARunScoresMeasuresTheFallSpeedsUpChangesZoneAndMovesFormationsAndBackgrounds()
 	{
 		Session.StartRun();
 		Assert.True(Active("GameHUD") && Game.inGame);
@@ -208,7 +208,7 @@ public class JobTests1
 	}
 
 	[Fact]
-	public void Job5_TheBallSteersByKeyboardTiltOrButtonsFacesItsWayAndJumpsAfterLandingOnAWall()
+	public void TheBallSteersByKeyboardTiltOrButtonsFacesItsWayAndJumpsAfterLandingOnAWall()
 	{
 		Session.StartRun();
 		var control = Ball.GetComponent<BallControl>();
@@ -259,7 +259,7 @@ public class JobTests1
 	}
 
 	[Fact]
-	public void Job6_AnOrbGrowsTheLightACandyIsRecordedAndSavedSlowMotionSlowsTime()
+	public void AnOrbGrowsTheLightACandyIsRecordedAndSavedSlowMotionSlowsTime()
 	{
 		Session.StartRun();
 		Spawned("Coin");
@@ -295,7 +295,7 @@ public class JobTests1
 		GameObject.Find(name) is var g && g && (bool)Session.Private(g.GetComponent<T>(), "isDangerous");
 
 	[Fact]
-	public void Job7_EachHazardStunsTheBallOnceThenItFlashesInvincibleWhileTheLightDimsAndFlickers()
+	public void EachHazardStunsTheBallOnceThenItFlashesInvincibleWhileTheLightDimsAndFlickers()
 	{
 		Session.StartRun();
 		var light = Enumerable.Range(0, 50).Select(i => { Engine.Step(); return Light.localScale.x; }).ToList();
@@ -354,7 +354,7 @@ public class JobTests1
 	}
 
 	[Fact]
-	public void Job8_LeverOpensTheTrapDoorsTheFloorFallsPortalsTeleportTheSpringPushesTheWarpLifts()
+	public void LeverOpensTheTrapDoorsTheFloorFallsPortalsTeleportTheSpringPushesTheWarpLifts()
 	{
 		Session.StartRun();
 		var body = Ball.rigidbody;
@@ -400,7 +400,7 @@ public class JobTests1
 	}
 
 	[Fact]
-	public void Job9_LeavingTheBandEndsTheRunAndTheEndScreenAddsTheCoinsSavesTheBestAndReportsTheScores()
+	public void LeavingTheBandEndsTheRunAndTheEndScreenAddsTheCoinsSavesTheBestAndReportsTheScores()
 	{
 		Session.StartRun("Coins", 100, "gamePoints", 5, "Candy1_1", 1, "Candy1_2", 1, "Candy1_3", 1, "Candy1_4", 1);
 		Until(() => GameObject.Find("PortalA"));
@@ -439,8 +439,8 @@ public class JobTests1
 	}
 }
 
-/// <summary>The rules that jobs 1 to 9 rest on, where the scripts branch.</summary>
-public class JobRulesTests1
+/// <summary>The rules the tests above rest on, where the scripts branch.</summary>
+public class PlayRulesTests
 {
 	static void SetLight(float x) => Light.localScale = new Vector3(x, x, Light.localScale.z);
 

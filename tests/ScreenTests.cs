@@ -5,8 +5,8 @@ using SmoothMoves;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 10 to 17 of issue 4, typed at the example's scene as a user plays them.</summary>
-public class JobTests2
+/// <summary>The screens around a run, the shop, the options and the film strip, typed at the example's scene as a user plays them.</summary>
+public class ScreenTests
 {
 	static string Text(string label) => Session.Get<UILabel>(label).text;
 	static bool Active(string name) => Session.Object(name).active;
@@ -15,7 +15,7 @@ public class JobTests2
 	static string Tex(string name) => Session.Object(name).renderer.material.mainTexture.name;
 
 	[Fact]
-	public void Job10_EndScreenCountsTheStatsUpAndStopCountingEndsTheChain()
+	public void EndScreenCountsTheStatsUpAndStopCountingEndsTheChain()
 	{
 		// A run that takes the first orb, drops through the first portals inside the band and dies through the next.
 		Session.StartRun();
@@ -58,7 +58,7 @@ public class JobTests2
 	}
 
 	[Fact]
-	public void Job11_EscapePausesAndResumeGoesOnTheQuitScreenComesAndGoesQuitGameReturnsToTheMenu()
+	public void EscapePausesAndResumeGoesOnTheQuitScreenComesAndGoesQuitGameReturnsToTheMenu()
 	{
 		Session.StartRun();
 		var game = TheGame.instance;
@@ -100,7 +100,7 @@ public class JobTests2
 	}
 
 	[Fact]
-	public void Job12_TheCandyBagShowsCollectedCandiesTheOffTextureForTheRestAndFlashesTheNewOne()
+	public void TheCandyBagShowsCollectedCandiesTheOffTextureForTheRestAndFlashesTheNewOne()
 	{
 		Session.StartRun("Candy1_1", 1, "Candy5_4", 1);
 		for (int i = 0; i < 2; i++)
@@ -130,7 +130,7 @@ public class JobTests2
 	static readonly Color Grey = new Color(0.5f, 0.5f, 0.5f, 1), White = new Color(1, 1, 1, 1);
 
 	[Fact]
-	public void Job13_CostumeShopBrowsesBuysEquipsAndUnequipsBehindTheCurtainAndKeepsItAtTheNextStart()
+	public void CostumeShopBrowsesBuysEquipsAndUnequipsBehindTheCurtainAndKeepsItAtTheNextStart()
 	{
 		string prefs = Path.GetTempFileName();
 		try
@@ -213,7 +213,7 @@ public class JobTests2
 	}
 
 	[Fact]
-	public void Job14_OptionsBarsSetTheTaggedVolumesWithinZeroToTenAndTiltOrButtonsAreSaved()
+	public void OptionsBarsSetTheTaggedVolumesWithinZeroToTenAndTiltOrButtonsAreSaved()
 	{
 		string prefs = Path.GetTempFileName();
 		try
@@ -246,7 +246,7 @@ public class JobTests2
 	}
 
 	[Fact]
-	public void Job15_MenuScreensComeAndGoWipesReleaseTheBlockerAndTheMenuButtonsAnswer()
+	public void MenuScreensComeAndGoWipesReleaseTheBlockerAndTheMenuButtonsAnswer()
 	{
 		Session.Start("IntroPlayed", 1);
 		Session.Type("wait 1");
@@ -296,7 +296,7 @@ public class JobTests2
 	}
 
 	[Fact]
-	public void Job16_ArrowKeysStepTheFilmStripOneSpacingAndAutoPanMovesItOn()
+	public void ArrowKeysStepTheFilmStripOneSpacingAndAutoPanMovesItOn()
 	{
 		Session.Start();
 		var frame = Session.Object("Frame1(Clone)").transform;
@@ -317,7 +317,7 @@ public class JobTests2
 	}
 
 	[Fact]
-	public void Job17_TheNarrowScreenGetsTheLargerView()
+	public void TheNarrowScreenGetsTheLargerView()
 	{
 		Session.Start();
 		Assert.Equal(9f / 16, Camera.mainCamera.aspect);
@@ -325,8 +325,8 @@ public class JobTests2
 	}
 }
 
-/// <summary>The rules the jobs above rest on, where the scripts branch.</summary>
-public class JobRulesTests2
+/// <summary>The rules the tests above rest on, where the scripts branch.</summary>
+public class ScreenRulesTests
 {
 	static string Text(string label) => Session.Get<UILabel>(label).text;
 	static bool Active(string name) => Session.Object(name).active;
